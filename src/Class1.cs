@@ -44,11 +44,11 @@ namespace ReSkillPoint
         /// </summary>
         public static bool Prefix(ViewModel __instance, ref string commandName)
         {
-            ClanMembersVM __instance2 = __instance as ClanMembersVM;
-            if (commandName == "DoRefleshAPoint" && !__instance2.CurrentSelectedMember.GetHero().IsPrisoner)
-                ReAttHero(__instance2.CurrentSelectedMember.GetHero());
-            if (commandName == "DoRefleshFPoint" && !__instance2.CurrentSelectedMember.GetHero().IsPrisoner)
-                RefocusHero(__instance2.CurrentSelectedMember.GetHero());
+            ClanMembersVM clanMembers = __instance as ClanMembersVM;
+            if (commandName == "DoRefleshAPoint" && !clanMembers.CurrentSelectedMember.GetHero().IsPrisoner)
+                ReAttHero(clanMembers.CurrentSelectedMember.GetHero());
+            if (commandName == "DoRefleshFPoint" && !clanMembers.CurrentSelectedMember.GetHero().IsPrisoner)
+                RefocusHero(clanMembers.CurrentSelectedMember.GetHero());
             return true;
         }
 
