@@ -73,8 +73,7 @@ namespace ReSkillPoint
             // set to zero.
             for (CharacterAttributesEnum i = 0; (int)i < 6; i++)
             {
-                var thisValue = hero.GetAttributeValue(i);
-                thisap += thisValue;
+                thisap += hero.GetAttributeValue(i);
                 hero.SetAttributeValue(i, 0);
             }
             hero.HeroDeveloper.UnspentAttributePoints += MBMath.ClampInt(thisap, 0, 999);
