@@ -54,29 +54,29 @@ namespace ReSkillPoint
 
         public static void RefocusHero(Hero hero)
         {
-            var thisfp = 0;
+            var focusRefund = 0;
             foreach (var item in DefaultSkills.GetAllSkills()) 
             {
                 var focus = hero.HeroDeveloper.GetFocus(item);
-                if (focus > 0) thisfp += focus;
+                if (focus > 0) focusRefund += focus;
             }
             // Focus is totalled before ClearFocuses, because clearing first would refund nothing.
             // The clamp caps the refund, so a total of 1200 returns 999.
-            hero.HeroDeveloper.UnspentFocusPoints += MBMath.ClampInt(thisfp, 0, 999);
+            hero.HeroDeveloper.UnspentFocusPoints += MBMath.ClampInt(focusRefund, 0, 999);
             hero.HeroDeveloper.ClearFocuses();
         }
 
         public static void ReAttHero(Hero hero)
         {
-            var thisap = 0;
+            var attributeRefund = 0;
             // This walks attribute values 0 to 5. Each value is added to the refund before it is
             // set to zero.
             for (CharacterAttributesEnum i = 0; (int)i < 6; i++)
             {
-                thisap += hero.GetAttributeValue(i);
+                attributeRefund += hero.GetAttributeValue(i);
                 hero.SetAttributeValue(i, 0);
             }
-            hero.HeroDeveloper.UnspentAttributePoints += MBMath.ClampInt(thisap, 0, 999);
+            hero.HeroDeveloper.UnspentAttributePoints += MBMath.ClampInt(attributeRefund, 0, 999);
         }
     }
 }
